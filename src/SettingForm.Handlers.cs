@@ -1,9 +1,127 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 namespace MKLines
 {
 	public partial class SettingForm : Form
 	{
+		private enum RedrawType
+		{
+			REDRAW_FULL,
+			REDRAW_CHECK,
+		}
+
+		/// <summary>
+		/// comboType's line-tone types: name, lines per inch, rate.
+		/// </summary>
+		private static readonly (string Name, int Lines, int Rate)[] ToneTypes =
+		{
+			("L10-50", 10, 50),
+			("L27-65", 27, 65),
+			("L42-20", 42, 20),
+			("L60-30", 60, 30),
+			("L85-10", 85, 10),
+			("L100-40", 100, 40),
+		};
+
+		private readonly float dpi;
+		private ConfigData shown;
+
+		/// <summary>
+		/// The settings, as committed by the controls; read after OK.
+		/// </summary>
+		public ConfigData Config { get; private set; }
+
+		/// <param name="dpi">The resolution of the host's image that the tone is drawn at.</param>
+		public SettingForm(float dpi)
+		{
+			this.dpi = dpi;
+			this.Config = new ConfigData();
+			this.InitializeComponent();
+			this.trackLines.SetRange(100, 1000);
+			this.trackRate.SetRange(5, 75);
+			this.trackAngle.SetRange(0, 1800);
+			this.trackStart.SetRange(0, 100);
+			this.trackLines.Value = (int)Math.Round(this.Config.Lines * 10f);
+			this.trackRate.Value = this.Config.Rate;
+			this.trackAngle.Value = (int)Math.Round((this.Config.Angle + 90f) * 10f);
+			this.trackStart.Value = this.Config.Start + 50;
+			this.checkAntiArias.Checked = this.Config.AntiArias;
+			this.checkMoire.Checked = this.Config.Moire;
+			this.buttonColor.BackColor = this.Config.Color;
+			foreach (var toneType in ToneTypes)
+			{
+				this.comboType.Items.Add(toneType.Name);
+			}
+			this.browser.Visible = false;
+			this.StartAdvertise();
+			this.UpdateConfigData(RedrawType.REDRAW_FULL);
+		}
+
+		/// <summary>
+		/// Reads the controls into the settings by OnTrackChanged's fixed-point rules, then redraws the
+		/// preview: always for REDRAW_FULL, only on a change for REDRAW_CHECK.
+		/// </summary>
+		private void UpdateConfigData(RedrawType type)
+		{
+			ConfigData data = new ConfigData();
+			data.Lines = this.trackLines.Value / 10f;
+			data.Rate = this.trackRate.Value;
+			data.Angle = this.trackAngle.Value / 10f - 90f;
+			data.Start = this.trackStart.Value - 50;
+			data.AntiArias = this.checkAntiArias.Checked;
+			data.Moire = this.checkMoire.Checked;
+			data.Color = this.buttonColor.BackColor;
+			this.Config = data;
+			if (type == RedrawType.REDRAW_FULL || !data.Equals(this.shown))
+			{
+				this.DrawPreview();
+			}
+		}
+
+		private void DrawPreview()
+		{
+			Size size = this.pctPreview.ClientSize;
+			Bitmap old = this.bmp;
+			this.bmp = new Bitmap(size.Width, size.Height);
+			using (Graphics graphics = Graphics.FromImage(this.bmp))
+			{
+				graphics.Clear(Color.White);
+			}
+			this.progressBar.Maximum = size.Height;
+			this.Config.DrawTone(this.bmp, this.dpi, row => this.progressBar.Value = row + 1);
+			this.pctPreview.Image = this.bmp;
+			this.shown = this.Config;
+			if (old != null)
+			{
+				old.Dispose();
+			}
+		}
+
+		private void buttonColor_Click(object sender, EventArgs e)
+		{
+			using (ColorDialog dialog = new ColorDialog())
+			{
+				dialog.Color = this.buttonColor.BackColor;
+				if (dialog.ShowDialog(this) == DialogResult.OK)
+				{
+					this.buttonColor.BackColor = dialog.Color;
+					this.UpdateConfigData(RedrawType.REDRAW_FULL);
+				}
+			}
+		}
+
+		private void comboType_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			int index = this.comboType.SelectedIndex;
+			if (index >= 0)
+			{
+				this.trackLines.Value = ToneTypes[index].Lines * 10;
+				this.trackRate.Value = ToneTypes[index].Rate;
+				this.UpdateConfigData(RedrawType.REDRAW_FULL);
+			}
+		}
+
 		private void buttonOK_Click(object sender, EventArgs e)
 		{
 			// Settings are committed with REDRAW_CHECK before the dialog returns OK.
