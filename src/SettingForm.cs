@@ -103,10 +103,9 @@ namespace MKLines {
                         while (index < Screen.AllScreens.Length);
                     }
 
-                    // Location is already in form-client coordinates, so passing it to the
-                    // browser's PointToScreen adds that offset a second time.
+                    // Location is in form-client coordinates, so the form converts it to the screen.
                     Point location = this.browser.Location;
-                    Point screenPoint = this.browser.PointToScreen(location);
+                    Point screenPoint = this.PointToScreen(location);
                     // If the banner goes more than 100 px past a side edge or 10 px past a top or
                     // bottom edge, the whole form moves back inside the screens.
                     if (screenPoint.X < (left - 100)) {

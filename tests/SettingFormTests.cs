@@ -106,5 +106,23 @@ namespace MKLines.Tests
 		{
 			Assert.False(this.ClickOK(() => { }));
 		}
+	
+		[Fact]
+		public void CheckAdKeepsADialogOnScreenAndMovesBackOneBelowIt()
+		{
+			MethodInfo checkAd = typeof(SettingForm).GetMethod("CheckAd", BindingFlags.NonPublic | BindingFlags.Instance);
+			Rectangle screen = Screen.PrimaryScreen.Bounds;
+			this.form.StartPosition = FormStartPosition.Manual;
+			this.form.Show();
+			Point centred = new Point((screen.Width - this.form.Width) / 2, (screen.Height - this.form.Height) / 2);
+			this.form.Location = centred;
+			checkAd.Invoke(this.form, null);
+			Assert.Equal(centred, this.form.Location);
+
+			// The banner ends near the form's bottom, so this puts it well past the screen's.
+			this.form.Top = screen.Bottom - this.form.Height + 50;
+			checkAd.Invoke(this.form, null);
+			Assert.Equal(screen.Bottom, this.form.Bottom);
+		}
 	}
 }
