@@ -25,7 +25,6 @@ namespace MKLines
 		};
 
 		private readonly float dpi;
-		private ConfigData shown;
 
 		/// <summary>
 		/// The settings, as committed by the controls; read after OK.
@@ -60,7 +59,8 @@ namespace MKLines
 
 		/// <summary>
 		/// Reads the controls into the settings by OnTrackChanged's fixed-point rules, then redraws the
-		/// preview: always for REDRAW_FULL, only on a change for REDRAW_CHECK.
+		/// preview: always for REDRAW_FULL, only on a change for REDRAW_CHECK (the preview always shows the
+		/// settings from before this call).
 		/// </summary>
 		private void UpdateConfigData(RedrawType type)
 		{
@@ -72,8 +72,9 @@ namespace MKLines
 			data.AntiArias = this.checkAntiArias.Checked;
 			data.Moire = this.checkMoire.Checked;
 			data.Color = this.buttonColor.BackColor;
+			bool changed = !data.Equals(this.Config);
 			this.Config = data;
-			if (type == RedrawType.REDRAW_FULL || !data.Equals(this.shown))
+			if (type == RedrawType.REDRAW_FULL || changed)
 			{
 				this.DrawPreview();
 			}
@@ -91,7 +92,6 @@ namespace MKLines
 			this.progressBar.Maximum = size.Height;
 			this.Config.DrawTone(this.bmp, this.dpi, row => this.progressBar.Value = row + 1);
 			this.pctPreview.Image = this.bmp;
-			this.shown = this.Config;
 			if (old != null)
 			{
 				old.Dispose();
