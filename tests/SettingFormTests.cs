@@ -106,7 +106,7 @@ namespace MKLines.Tests
 		{
 			Assert.False(this.ClickOK(() => { }));
 		}
-	
+
 		[Fact]
 		public void CheckAdKeepsADialogOnScreenAndMovesBackOneBelowIt()
 		{
