@@ -126,9 +126,11 @@ namespace MKLines {
 
         /// <summary>
         /// The browser is disposed when the form closes, which is why CheckAd tests IsDisposed
-        /// first.
+        /// first; both timers stop then, so neither reloads the disposed browser.
         /// </summary>
         private void Advertise_Closing(object sender, CancelEventArgs e) {
+            this.timer.Stop();
+            this.timer2.Stop();
             if (this.browser != null) {
                 this.browser.Dispose();
             }

@@ -102,9 +102,14 @@ namespace MKLines.Tests
 		}
 
 		[Fact]
-		public void OKKeepsAnUnchangedPreview()
+		public void OKKeepsAnUnchangedPreviewAndStopsTheBannerTimers()
 		{
 			Assert.False(this.ClickOK(() => { }));
+			foreach (string name in new[] { "timer", "timer2" })
+			{
+				Timer timer = (Timer)typeof(SettingForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this.form);
+				Assert.False(timer.Enabled);
+			}
 		}
 
 		[Fact]
