@@ -433,7 +433,7 @@ namespace MKLines
 				return;
 			}
 
-			if( val >= min && val <= max ) {
+			if( val >= min && val <= max && val != track.Value ) {
 				track.Value = val;
 			} else {
 				val = track.Value;
