@@ -9,8 +9,8 @@ namespace MKLines {
         private WebBrowser browser;
         private Bitmap bmp;
         private bool isMsgShowing;
-        private Timer timer;
-        private Timer timer2;
+        private Timer refreshTimer;
+        private Timer checkTimer;
 
         /// <summary>
         /// Hooks form closing and navigation, then starts a 20 s refresh timer and a 6 s check
@@ -21,15 +21,15 @@ namespace MKLines {
             this.browser.Navigated += new WebBrowserNavigatedEventHandler(this.browser_Navigated);
             this.isMsgShowing = false;
             Timer timer = new Timer();
-            this.timer = timer;
+            this.refreshTimer = timer;
             timer.Interval = 20000;
-            this.timer.Tick += new EventHandler(this.timer_Tick);
+            this.refreshTimer.Tick += new EventHandler(this.timer_Tick);
             timer = new Timer();
-            this.timer2 = timer;
+            this.checkTimer = timer;
             timer.Interval = 6000;
-            this.timer2.Tick += new EventHandler(this.timer_Tick);
-            this.timer.Start();
-            this.timer2.Start();
+            this.checkTimer.Tick += new EventHandler(this.timer_Tick);
+            this.refreshTimer.Start();
+            this.checkTimer.Start();
             Color control = SystemColors.Control;
             // The form's system control colour goes into the query as six hex digits, so RGB
             // 240,240,240 becomes F0F0F0.
@@ -38,12 +38,12 @@ namespace MKLines {
         }
 
         private void timer_Tick(object sender, EventArgs e) {
-            Timer timer = this.timer;
+            Timer timer = this.refreshTimer;
             // The 20 s timer reloads the banner and restarts both timers, so the 6 s check is
             // pushed back after each reload.
             if (sender == timer) {
                 timer.Start();
-                this.timer2.Start();
+                this.checkTimer.Start();
                 this.browser.Refresh(WebBrowserRefreshOption.Completely);
             } else {
                 CheckAd();
@@ -78,8 +78,8 @@ namespace MKLines {
 
                     // After the box closes, both timers restart and the banner reloads before the
                     // next check may show a box again.
-                    this.timer.Start();
-                    this.timer2.Start();
+                    this.refreshTimer.Start();
+                    this.checkTimer.Start();
                     this.browser.Refresh(WebBrowserRefreshOption.Completely);
                     this.isMsgShowing = false;
                 } else if (this.Visible && this.Enabled) {
@@ -129,8 +129,8 @@ namespace MKLines {
         /// first; both timers stop then, so neither reloads the disposed browser.
         /// </summary>
         private void Advertise_Closing(object sender, CancelEventArgs e) {
-            this.timer.Stop();
-            this.timer2.Stop();
+            this.refreshTimer.Stop();
+            this.checkTimer.Stop();
             if (this.browser != null) {
                 this.browser.Dispose();
             }

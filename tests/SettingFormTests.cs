@@ -105,7 +105,7 @@ namespace MKLines.Tests
 		public void OKKeepsAnUnchangedPreviewAndStopsTheBannerTimers()
 		{
 			Assert.False(this.ClickOK(() => { }));
-			foreach (string name in new[] { "timer", "timer2" })
+			foreach (string name in new[] { "refreshTimer", "checkTimer" })
 			{
 				Timer timer = (Timer)typeof(SettingForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this.form);
 				Assert.False(timer.Enabled);
