@@ -20,29 +20,25 @@ namespace MKLines {
             this.Closing += new CancelEventHandler(this.Advertise_Closing);
             this.browser.Navigated += new WebBrowserNavigatedEventHandler(this.browser_Navigated);
             this.isMsgShowing = false;
-            Timer timer = new Timer();
-            this.refreshTimer = timer;
-            timer.Interval = 20000;
+            this.refreshTimer = new Timer();
+            this.refreshTimer.Interval = 20000;
             this.refreshTimer.Tick += new EventHandler(this.timer_Tick);
-            timer = new Timer();
-            this.checkTimer = timer;
-            timer.Interval = 6000;
+            this.checkTimer = new Timer();
+            this.checkTimer.Interval = 6000;
             this.checkTimer.Tick += new EventHandler(this.timer_Tick);
             this.refreshTimer.Start();
             this.checkTimer.Start();
             Color control = SystemColors.Control;
             // The form's system control colour goes into the query as six hex digits, so RGB
             // 240,240,240 becomes F0F0F0.
-            string str = "http://www.bramerel.example/shohin/ad_soft.php?bg=" + string.Format("{0:X2}{1:X2}{2:X2}", control.R, control.G, control.B) + "&target=jclines";
-            this.browser.Navigate(str);
+            this.browser.Navigate("http://www.bramerel.example/shohin/ad_soft.php?bg=" + string.Format("{0:X2}{1:X2}{2:X2}", control.R, control.G, control.B) + "&target=jclines");
         }
 
         private void timer_Tick(object sender, EventArgs e) {
-            Timer timer = this.refreshTimer;
             // The 20 s timer reloads the banner and restarts both timers, so the 6 s check is
             // pushed back after each reload.
-            if (sender == timer) {
-                timer.Start();
+            if (sender == this.refreshTimer) {
+                this.refreshTimer.Start();
                 this.checkTimer.Start();
                 this.browser.Refresh(WebBrowserRefreshOption.Completely);
             } else {
@@ -87,31 +83,24 @@ namespace MKLines {
                     int right = 0;
                     int top = 0;
                     int bottom = 0;
-                    Rectangle rectangle = new Rectangle();
-                    int index = 0;
                     // Builds the union of all screen bounds; the edges start at 0, so the primary
                     // origin is always inside the result.
-                    if (0 < Screen.AllScreens.Length) {
-                        do {
-                            rectangle = Screen.AllScreens[index].Bounds;
-                            left = Math.Min(left, rectangle.X);
-                            right = Math.Max(right, rectangle.X + rectangle.Width);
-                            top = Math.Min(top, rectangle.Y);
-                            bottom = Math.Max(bottom, rectangle.Y + rectangle.Height);
-                            index++;
-                        }
-                        while (index < Screen.AllScreens.Length);
+                    foreach (Screen screen in Screen.AllScreens) {
+                        Rectangle rectangle = screen.Bounds;
+                        left = Math.Min(left, rectangle.X);
+                        right = Math.Max(right, rectangle.X + rectangle.Width);
+                        top = Math.Min(top, rectangle.Y);
+                        bottom = Math.Max(bottom, rectangle.Y + rectangle.Height);
                     }
 
                     // Location is in form-client coordinates, so the form converts it to the screen.
-                    Point location = this.browser.Location;
-                    Point screenPoint = this.PointToScreen(location);
+                    Point screenPoint = this.PointToScreen(this.browser.Location);
                     // If the banner goes more than 100 px past a side edge or 10 px past a top or
                     // bottom edge, the whole form moves back inside the screens.
                     if (screenPoint.X < (left - 100)) {
                         this.Left = left;
                     }
-                    if ((screenPoint.Y) < (top - 10)) {
+                    if (screenPoint.Y < (top - 10)) {
                         this.Top = top;
                     }
                     if ((this.browser.Width + screenPoint.X) > (right + 100)) {
