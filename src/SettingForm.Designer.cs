@@ -34,10 +34,9 @@ namespace MKLines
 
 		private void DisposeComponents()
 		{
-			Container container = this.components;
-			if( container != null )
+			if( this.components != null )
 			{
-				container.Dispose();
+				this.components.Dispose();
 			}
 		}
 
@@ -440,7 +439,7 @@ namespace MKLines
 				if( sender == textLines ) {
 					textLines.Text = string.Format( "{0:f1}", val / 10.0f );
 				} else if( sender == textRate ) {
-					textRate.Text = ( val ).ToString();
+					textRate.Text = val.ToString();
 				} else if( sender == textStart ) {
 					textStart.Text = ( val - 50 ).ToString();
 				} else {

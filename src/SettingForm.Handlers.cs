@@ -143,21 +143,19 @@ namespace MKLines
 			{
 				// Track values are fixed-point: lines 100..1000 show as 10.0..100.0, angle 0..1800
 				// as -90.0..90.0, start 0..100 as -50..50.
-				this.textLines.Text = string.Format("{0:f1}", ((float)track.Value) / 10f);
+				this.textLines.Text = string.Format("{0:f1}", track.Value / 10f);
 			}
 			else if (track == this.trackRate)
 			{
-				int rate = track.Value;
-				this.textRate.Text = rate.ToString();
+				this.textRate.Text = track.Value.ToString();
 			}
 			else if (track == this.trackAngle)
 			{
-				this.textAngle.Text = string.Format("{0:f1}", ((float)track.Value) / 10.0 - 90.0);
+				this.textAngle.Text = string.Format("{0:f1}", track.Value / 10.0 - 90.0);
 			}
 			else if (track == this.trackStart)
 			{
-				int start = track.Value - 50;
-				this.textStart.Text = start.ToString();
+				this.textStart.Text = (track.Value - 50).ToString();
 			}
 		}
 
